@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class Friends : GirlState {
+
+	public override void Init (StateMachine p_machine) {
+		base.Init(p_machine);
+		// Relationship states only pass straight on to Neutral after recolouring.
+		ChangeState("Neutral");
+	}
+
+	public override void Run (int p_depth) {
+		
+	}
+
+}
