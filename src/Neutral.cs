@@ -77,13 +77,14 @@ public class Neutral : GirlState {
 			m_talkSpan -= Time.deltaTime;
 			if (m_talkSpan <= 0.0f) {
 				m_isWait = false;
-				// If the mic is toggled on already, a new 3 to 5 minute wait is rolled but
-				// m_isWait stays false, so it is never counted down.
+				// If the mic is toggled on already, a new 3 to 5 minute wait is rolled and counted
+				// down.
 				if (!UIController.instance.micToggle) {
 					Listen();
 				}
 				else {
 					m_talkSpan = S_TALK_SPAN[Random.Range(0, 3)] * 60.0f;
+					m_isWait = true;
 				}
 			}
 		}

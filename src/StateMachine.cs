@@ -8,6 +8,7 @@ public class StateMachine {
 	
 	private Dictionary<string, State > m_mapOfStates = null;
 	private State m_currState = null;
+	private string m_currStateName = null;
 	
 	public class State {
 		
@@ -28,7 +29,7 @@ public class StateMachine {
 			return GetType ().Name;
 		}
 		else {
-			return m_currState.GetType().Name;
+			return m_currStateName;
 		}
 	}
 	
@@ -36,6 +37,7 @@ public class StateMachine {
 		if ( null != m_mapOfStates ) {
 			if ( m_mapOfStates.ContainsKey( p_stateName ) ) {
 				m_currState = m_mapOfStates[ p_stateName ];
+				m_currStateName = p_stateName;
 				// Init runs on every entry, including re-entering the current state, so states
 				// rebuild their UI each time.
 				m_currState.Init( this );

@@ -150,8 +150,7 @@ public class UIController : MonoBehaviour {
 	}
 
 	public void HideMic(bool p_hide){
-		// GetCurrentState returns a type name such as "TORDAFEN_GUI_Main", not "mainpanel", so this
-		// comparison only matches when the two are equal.
+		// Only the main panel shows or hides the mic button; elsewhere it is only shown again.
 		if(uiMachine.GetCurrentState() == ScreenStates.TORDAFEN_STATE_MAIN_SCREEN){
 			m_uiManager.controls["mainpanel/btn_mic"].enabled = !p_hide;
 			m_uiManager.controls["mainpanel/btn_mic"].visible = !p_hide;

@@ -97,8 +97,8 @@ public class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResource
      */
     public string encode(string p_str)
     {
-        // encode does not call init, so before any other method has run m_curLang is still EN, the
-        // first enum member.
+        init();
+
         TextAsset charmap = Resources.Load(RESOURCE_PATH + m_curLang + "/charmap") as TextAsset;
         
         if(charmap == null)
@@ -173,7 +173,7 @@ public class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResource
     {
         init();
         
-        return Resources.Load(Application.dataPath + "/localization/" + m_curLang.ToString() + "/" + p_path) as T;
+        return Resources.Load(RESOURCE_PATH + m_curLang.ToString() + "/" + p_path) as T;
     }
 
     /**
