@@ -106,7 +106,6 @@ public class Scenes {
 		LoadingScript loading = Make("Loading", null, typeof(LoadingScript)).GetComponent<LoadingScript>();
 		loading.bgTexture = Resources.Load("textures/loading/background") as Texture2D;
 		loading.smokeAndGlowTexture = Resources.Load("textures/loading/smokeAndGlow") as Texture2D;
-		Make("LoadingIndicator", null, typeof(Renderer), typeof(LoadingIndicator)).GetComponent<LoadingIndicator>().spinSpeed = 90f;
 	}
 
 	private static void BuildRecorderTest() {
@@ -117,6 +116,7 @@ public class Scenes {
 		Make("FPS", null, typeof(GUIText), typeof(FPSChecker));
 		Make("Graphics", null, typeof(GUIText), typeof(GraphicsChecker));
 		Make("Emoticons", Make("EmoticonTest", null, typeof(EmoticonTest)), typeof(Renderer));
+		Make("LoadingIndicator", null, typeof(Renderer), typeof(LoadingIndicator)).GetComponent<LoadingIndicator>().spinSpeed = 90f;
 		Make("HeartBar", null, typeof(Renderer), typeof(HeartBar));
 		Make("Test", null, typeof(Test));
 	}

@@ -55,6 +55,17 @@ public class Session {
 		return text;
 	}
 
+	// What is on screen now
+	public static string Show() {
+		Output();
+		Run("show");
+		return Output();
+	}
+
+	public static int Points() {
+		return GameStats.GetInstance().intimacyPts;
+	}
+
 	public static string State() {
 		return UIController.instance.uiMachine.GetCurrentState();
 	}
