@@ -85,7 +85,7 @@ public class PartsTests {
 		Session.Run("wait 1.1");
 		Assert.Contains("_Cutoff of HeartBar: 0", Session.Output());
 		string screen = Session.Show();
-		Assert.Contains("FPS: text \"30.00 FPS\"", screen);
+		Assert.Contains("FPS: text \"" + string.Format("{0:F2} FPS", 30f) + "\"", screen);
 		Assert.Contains("Name none (stand-in)", screen);
 		Assert.Contains("EmoticonTest/Emoticons: shown", screen);
 		Assert.Equal(-99f, GameObject.Find("LoadingIndicator").transform.eulerAngles.z, 2);
