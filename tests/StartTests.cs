@@ -19,16 +19,18 @@ public class StartTests {
 	}
 
 	[Theory]
-	[InlineData("ja-JP", "Title_japanese")]
-	[InlineData("zh-TW", "Title_traditionallChinese")]
-	[InlineData("fr-FR", "Title_english")]
-	public void TitleFollowsThePhonesLanguage(string p_culture, string p_title) {
+	[InlineData("ja-JP", "Title_japanese", "お知らせ")]
+	[InlineData("zh-TW", "Title_traditionallChinese", "提示")]
+	[InlineData("fr-FR", "Title_english", "Alerte")]
+	public void TitleAndPopupFollowThePhonesLanguage(string p_culture, string p_title, string p_alert) {
 		CultureInfo culture = CultureInfo.CurrentCulture;
 		try {
 			CultureInfo.CurrentCulture = new CultureInfo(p_culture);
 			Session.Start("0");
 			Session.Run("wait 0.1");
 			Assert.Contains("texture of image_title: " + p_title, Session.Output());
+			Session.Run("wait 3.6");
+			Assert.Contains("text of label_rate: " + p_alert, Session.Output());
 		}
 		finally {
 			CultureInfo.CurrentCulture = culture;
