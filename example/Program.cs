@@ -18,7 +18,7 @@ public class Program {
 		}
 	}
 
-	// wait SECONDS, click group/name, click TEXT (a GUI button), key KEY, mic LEVEL, show
+	// wait SECONDS, click group/name, click TEXT (a GUI button), key KEY, mic LEVEL, pause, resume, show
 	public static void Run(string p_line) {
 		string[] words = p_line.Trim().Split(new char[] { ' ' }, 2);
 		string arg = (words.Length > 1) ? words[1] : "";
@@ -47,11 +47,17 @@ public class Program {
 		case "mic":
 			com.unity3d.player.UnityPlayer.currentActivity.level = int.Parse(arg);
 			break;
+		case "pause":
+			Engine.ApplicationPause(true);
+			break;
+		case "resume":
+			Engine.ApplicationPause(false);
+			break;
 		case "show":
 			Engine.Show();
 			break;
 		default:
-			Console.WriteLine("commands: wait SECONDS, click group/name, click TEXT, key Escape, mic LEVEL, show");
+			Console.WriteLine("commands: wait SECONDS, click group/name, click TEXT, key Escape, mic LEVEL, pause, resume, show");
 			break;
 		}
 	}

@@ -71,7 +71,7 @@ public class PartsTests {
 		string output = Session.Output();
 		Assert.Contains("microphone on", output);
 		Assert.Contains("GUI shows: box \"2\", button \"Stop\"", output);
-		Engine.ApplicationPause(false);
+		Session.Run("pause", "resume");
 		Assert.Contains("microphone on", Session.Output());
 		Session.Run("click Stop");
 		Assert.Contains("microphone off", Session.Output());
