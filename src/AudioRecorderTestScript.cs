@@ -61,6 +61,7 @@ public class AudioRecorderTestScript : MonoBehaviour
         if(p_isPause == false)
         {
             m_arm.StartRecording();
+            m_isRecording = m_arm.isRecording;
         }
     }
 

@@ -96,9 +96,9 @@ public class BGMHandler : MonoBehaviour
 
     public void PlayBGMDefault()
     {
+        m_audioSource.clip = m_bgmDefault;
         if (m_sound.muteBgm == false)
         {
-            m_audioSource.clip = m_bgmDefault;
             if (m_audioSource.isPlaying == false && !MicListener.S_INSTANCE.isListening)
             {
                 m_audioSource.Play();

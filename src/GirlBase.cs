@@ -15,8 +15,8 @@ public class GirlBase : MonoBehaviour {
 		Application.LoadLevelAdditiveAsync("GUIScreen");
 
 		// Only the first instance to wake becomes the shared instance; later copies leave it
-		// unchanged.
-		S_INSTANCE = S_INSTANCE ?? this;
+		// unchanged while it lives.
+		S_INSTANCE = (S_INSTANCE != null) ? S_INSTANCE : this;
 
 		m_stats = GameStats.GetInstance();
 		// Stats are loaded here in Awake so other scripts can read relationship status in their

@@ -16,8 +16,8 @@ public class GirlEmoticon : MonoBehaviour {
 	private EmoticonAnimation m_script;
 
 	void Awake () {
-		// Keeps the first instance as the shared one.
-		S_INSTANCE = S_INSTANCE ?? this;
+		// Keeps the first live instance as the shared one.
+		S_INSTANCE = (S_INSTANCE != null) ? S_INSTANCE : this;
 	}
 
 	// Use this for initialization

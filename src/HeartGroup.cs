@@ -13,7 +13,7 @@ public class HeartGroup : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		s_instance = s_instance ?? this;
+		s_instance = (s_instance != null) ? s_instance : this;
 
 		m_redHeart = Resources.Load("textures/HUD/main panel/Heart") as Texture;
 		m_blackHeart = Resources.Load("textures/HUD/main panel/Heart_black") as Texture;

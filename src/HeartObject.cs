@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// First instance wins; its own GameObject is the heart target.
+/// The first live instance wins; its own GameObject is the heart target.
 /// </summary>
 public class HeartObject : MonoBehaviour{
 
 	private static HeartObject s_instance = null;
 	
 	void Awake(){
-		s_instance = s_instance ?? this;
+		s_instance = (s_instance != null) ? s_instance : this;
 	}
 	
 	public static HeartObject GetInstance(){

@@ -14,6 +14,6 @@ public class LoadingIndicator : MonoBehaviour {
 	
 	// Update is called once per frame
 	void LateUpdate () {
-		transform.RotateAround (Vector3.forward, -spinSpeed * Time.deltaTime);
+		transform.RotateAround (Vector3.forward, -spinSpeed * Mathf.Deg2Rad * Time.deltaTime);
 	}
 }

@@ -64,8 +64,8 @@ public class LoadingScript : MonoBehaviour {
 			m_ctr ++;
 		}
 
-		// After seven row changes the animation wraps to the first frame.
-		if(m_ctr == 7){
+		// After eight row changes the animation wraps to the first frame.
+		if(m_ctr == 8){
 			m_ctr = 0;
 			m_animationRect.x = 0;
 			m_animationRect.y = 0;

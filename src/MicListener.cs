@@ -21,7 +21,7 @@ public class MicListener : MonoBehaviour {
 	}
 
 	void Awake () {
-		S_INSTANCE = S_INSTANCE ?? this;
+		S_INSTANCE = (S_INSTANCE != null) ? S_INSTANCE : this;
 		
 		m_audioManager = AudioRecorderManager.GetInstance();
 	}

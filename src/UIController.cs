@@ -100,8 +100,8 @@ public class UIController : MonoBehaviour {
 	}
 
 	void Start () {
-		// The first instance is kept; later copies do not replace it.
-		instance = instance ?? this;
+		// The first instance is kept; later copies replace it only once it is destroyed.
+		instance = (instance != null) ? instance : this;
 
 		m_optsBtnNormal = Resources.Load ("textures/HUD/main panel/btn_option") as Texture;
 		m_optsBtnHit = Resources.Load ("textures/HUD/main panel/btn_optionHit") as Texture;

@@ -99,6 +99,8 @@ namespace UnityEngine {
 	}
 
 	public struct Mathf {
+		public const float Deg2Rad = (float)Math.PI / 180f;
+
 		public static float Pow(float p_f, float p_p) {
 			return (float)Math.Pow(p_f, p_p);
 		}

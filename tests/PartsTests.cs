@@ -61,6 +61,8 @@ public class PartsTests {
 		Frames(47);
 		Assert.Contains("smokeAndGlow at (x:-2240, y:-2880,", Session.Show());
 		Frames(1);
+		Assert.Contains("smokeAndGlow at (x:0, y:-3360,", Session.Show());
+		Frames(8);
 		Assert.Contains("smokeAndGlow at (x:0, y:0,", Session.Show());
 	}
 

@@ -33,6 +33,8 @@ public class ScreenTests {
 		Assert.Contains("clip of Girl: feelhot", output);
 		Assert.DoesNotContain("music plays", output);
 		Assert.DoesNotContain("sound:", output);
+		Session.Run("click optionsgroup/btn_soundoption", "click soundspanel/btn_bgm");
+		Assert.Contains("music plays: gameBgm (loop)", Session.Output());
 	}
 
 	[Fact]
