@@ -21,17 +21,17 @@ public class AudioRecorderTestScript : MonoBehaviour
         float scale_h;
         if(Screen.width < Screen.height)
         {
-            scale_w = (float)Screen.width / 320f;
-            scale_h = (float)Screen.height / 480f;
+            scale_w = Screen.width / 320f;
+            scale_h = Screen.height / 480f;
         }
         else
         {
-            scale_w = (float)Screen.width / 480f;
-            scale_h = (float)Screen.height / 320f;
+            scale_w = Screen.width / 480f;
+            scale_h = Screen.height / 320f;
         }
 
-        m_outputRect = new Rect((float)Screen.width * 0.5f - 100f * scale_w, (float)Screen.height * 0.5f - 100f * scale_h, 200f * scale_w, 200f * scale_h);
-        m_toggleBtnRect = new Rect((float)Screen.width * 0.5f - 50f * scale_w, (float)Screen.height * 0.5f, 100f * scale_w, 50f * scale_h);
+        m_outputRect = new Rect(Screen.width * 0.5f - 100f * scale_w, Screen.height * 0.5f - 100f * scale_h, 200f * scale_w, 200f * scale_h);
+        m_toggleBtnRect = new Rect(Screen.width * 0.5f - 50f * scale_w, Screen.height * 0.5f, 100f * scale_w, 50f * scale_h);
     }
 
     bool DontStop { get; set; }
@@ -51,7 +51,7 @@ public class AudioRecorderTestScript : MonoBehaviour
         {
             m_arm.GetAmplitude();
             // The displayed value is the amplitude divided by 2700, so 5400 shows 2.
-            m_recordingOutput = (float)m_arm.maxAmplitude / 2700f;
+            m_recordingOutput = m_arm.maxAmplitude / 2700f;
         }
     }
 

@@ -27,8 +27,6 @@ public class FPSChecker : MonoBehaviour
         }
         timeleft = updateInterval;
         
-        int q = QualitySettings.GetQualityLevel();
-        
         guiText.text = "0.00 FPS";
         
         m_timer = 0;

@@ -32,8 +32,6 @@ public class GraphicsChecker : MonoBehaviour {
 		}
 		timeleft = updateInterval; 
 
-		int quality = QualitySettings.GetQualityLevel();
-
 		guiText.text = "0.00 FPS";
 		m_timer = 0.0f;
 	}

@@ -38,10 +38,10 @@ public class IntimacyBarController : MonoBehaviour
 		{
 			if(level > 1)
 			{
-				minLevelPts = (int) Mathf.Pow ((float) (level-1)*75, 1.1f);
+				minLevelPts = (int) Mathf.Pow ((level-1)*75, 1.1f);
 			}
 			float denominator = 0f;
-			denominator = (p_value - minLevelPts)/(Mathf.Pow((float) level*75, 1.1f)-minLevelPts);
+			denominator = (p_value - minLevelPts)/(Mathf.Pow(level*75, 1.1f)-minLevelPts);
 			// A 0/0 result gives NaN and leaves percent at 0.
 			if(!float.IsNaN(denominator))
 			{

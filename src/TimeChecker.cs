@@ -11,8 +11,8 @@ public class TimeChecker : MonoBehaviour
         // Holds a DateTime file-time value as a string, and "0" means none is saved. Int64.Parse
         // throws on non-numeric text.
         string timeStr = PlayerPrefs.GetString(LAST_OPEN, "0");
-        // Both branches yield GirlBase.S_INSTANCE, which must be set before this Start runs.
-        GirlBase gf = GirlBase.S_INSTANCE != null ? GirlBase.S_INSTANCE : GirlBase.S_INSTANCE;
+        // GirlBase.S_INSTANCE must be set before this Start runs.
+        GirlBase gf = GirlBase.S_INSTANCE;
 	    long temp = Int64.Parse(timeStr);
 	    if(temp > 1)
 	    {
@@ -50,7 +50,7 @@ public class TimeChecker : MonoBehaviour
 
                     // Deducts 1.5 points per hour, truncated, so 3 h costs 4 and 8 h costs 12.
                     // Nothing is deducted if that exceeds her points.
-                    int deduct = (int)((float)diff * 1.5f);
+                    int deduct = (int)(diff * 1.5f);
                     GameStats.GetInstance().DecreaseIntimacyPts(deduct);
                 }
                 else

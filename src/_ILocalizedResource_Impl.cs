@@ -42,7 +42,7 @@ public class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResource
     {
         if (Application.isEditor)
         {
-            m_curLang = (Languages)Enum.Parse(typeof(Languages), "EN");
+            m_curLang = Languages.EN;
             return;
         }
 
@@ -71,7 +71,7 @@ public class _ILocalizedResource_Impl : MonoBehaviour, ILocalizedResource
         }
         catch
         {
-            m_curLang = (Languages)Enum.Parse(typeof(Languages), "EN");
+            m_curLang = Languages.EN;
         }
     }
 

@@ -267,12 +267,6 @@ namespace UnityEngine {
 		}
 	}
 
-	public sealed class QualitySettings {
-		public static int GetQualityLevel() {
-			return 0;
-		}
-	}
-
 	// No graphics device: the stand-in draws nothing.
 	public sealed class SystemInfo {
 		public static string graphicsDeviceName = "none (stand-in)";
