@@ -15,7 +15,7 @@ public class GameStats
     /// <summary>
     /// Matches the PlayerPrefs default, which keeps the level at 1 on first run.
     /// </summary>
-    int m_intimacyPts = 1;
+    int m_intimacyPts = Constants.MIN_POINTS;
 
     public static GameStats GetInstance()
     {
@@ -34,7 +34,7 @@ public class GameStats
     
     public void LoadStats()
     {
-        m_intimacyPts = PlayerPrefs.GetInt("IntimacyPts", 1);
+        m_intimacyPts = PlayerPrefs.GetInt("IntimacyPts", Constants.MIN_POINTS);
     }
 
     /// <summary>
@@ -100,9 +100,9 @@ public class GameStats
             {
                 m_isLevelUp = false;
 
-                // m_checkAnim is -1 before any deduction, 1 after a level drop, and 0 after any
-                // other deduction.
-                m_checkAnim = 1;
+                // m_checkAnim is -1 before any deduction, DO_DISGUST after a level drop, and DO_SAD
+                // after any other deduction.
+                m_checkAnim = Constants.DO_DISGUST;
 
                 // decrease heart
                 if (HeartGroup.s_instance != null)
@@ -118,7 +118,7 @@ public class GameStats
             }
             else
             {
-                m_checkAnim = 0;
+                m_checkAnim = Constants.DO_SAD;
             }
         }
 

@@ -36,18 +36,18 @@ public class GirlBase : MonoBehaviour {
 
 		//Initialize statemachine
 		m_girlState = new StateMachine();
-		m_girlState.Add("Neutral", new Neutral());
-		m_girlState.Add("ANGRY", new Angry());
-		m_girlState.Add("Happy", new Happy());
-		m_girlState.Add("Sad", new Sad());
-		m_girlState.Add("Disgust", new Disgust());
-		m_girlState.Add("Strangers", new Strangers());
-		m_girlState.Add("Acquaintances", new Acquaintance());
-		m_girlState.Add("Friends", new Friends());
-		m_girlState.Add("Sweethearts", new Sweethearts());
+		m_girlState.Add(Constants.NEUTRAL_STATE, new Neutral());
+		m_girlState.Add(Constants.ANGRY_STATE, new Angry());
+		m_girlState.Add(Constants.HAPPY_STATE, new Happy());
+		m_girlState.Add(Constants.SAD_STATE, new Sad());
+		m_girlState.Add(Constants.DISGUST_STATE, new Disgust());
+		m_girlState.Add(Constants.STRANGERS, new Strangers());
+		m_girlState.Add(Constants.ACQUAINTANCE, new Acquaintance());
+		m_girlState.Add(Constants.FRIENDS, new Friends());
+		m_girlState.Add(Constants.SWEETHEARTS, new Sweethearts());
 		// Keys must match the strings passed to GoToState and returned by GetRelationshipStatus,
 		// including the upper-case "ANGRY".
-		m_girlState.Add("Lovers", new Lovers());
+		m_girlState.Add(Constants.LOVERS, new Lovers());
 	}
 
 	public void SetState (string p_state) {
@@ -67,19 +67,19 @@ public class GirlBase : MonoBehaviour {
 		// Unknown status strings match no case and leave the colour as it was.
 		if (HeartObject.GetInstance() != null) {
 			switch (p_state) {
-			case "Strangers":
+			case Constants.STRANGERS:
 				HeartObject.GetInstance().GetTargetHeartObject().renderer.sharedMaterial.color = m_blue;
 				break;
-			case "Acquaintances":
+			case Constants.ACQUAINTANCE:
 				HeartObject.GetInstance().GetTargetHeartObject().renderer.sharedMaterial.color = Color.green;
 				break;
-			case "Friends":
+			case Constants.FRIENDS:
 				HeartObject.GetInstance().GetTargetHeartObject().renderer.sharedMaterial.color = Color.yellow;
 				break;
-			case "Sweethearts":
+			case Constants.SWEETHEARTS:
 				HeartObject.GetInstance().GetTargetHeartObject().renderer.sharedMaterial.color = m_orange;
 				break;
-			case "Lovers":
+			case Constants.LOVERS:
 				HeartObject.GetInstance().GetTargetHeartObject().renderer.sharedMaterial.color = Color.red;
 				break;
 			}
@@ -92,23 +92,23 @@ public class GirlBase : MonoBehaviour {
 		int count = Random.Range(0, 3);
 
 		switch (p_mood) {
-		case "Neutral":
+		case Constants.NEUTRAL_STATE:
 			GirlEmoticon.S_INSTANCE.ShowNeutralEmoticon(count);
 			break;
 			
-		case "ANGRY":
+		case Constants.ANGRY_STATE:
 			GirlEmoticon.S_INSTANCE.ShowAngryEmoticon(count);
 			break;
 			
-		case "Happy":
+		case Constants.HAPPY_STATE:
 			GirlEmoticon.S_INSTANCE.ShowHappyEmoticon(count);
 			break;
 			
-		case "Sad":
+		case Constants.SAD_STATE:
 			GirlEmoticon.S_INSTANCE.ShowSadEmoticon(count);
 			break;
 			
-		case "Disgust":
+		case Constants.DISGUST_STATE:
 			GirlEmoticon.S_INSTANCE.ShowDisgustEmoticon(count);
 			break;
 			

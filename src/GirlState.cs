@@ -129,7 +129,7 @@ public class GirlState : StateMachine.State
 				m_time = TALK_TIME;
 				m_waitTime = WAIT_TIME;
 				
-				ChangeState("Happy");
+				ChangeState(Constants.HAPPY_STATE);
 			}
 		}
 		else {
@@ -156,11 +156,11 @@ public class GirlState : StateMachine.State
 			m_waitTime = WAIT_TIME;
 			
 			switch (m_stats.checkAnim) {
-			case 0:
-				ChangeState("Sad");
+			case Constants.DO_SAD:
+				ChangeState(Constants.SAD_STATE);
 				break;
-			case 1:
-				ChangeState("Disgust");
+			case Constants.DO_DISGUST:
+				ChangeState(Constants.DISGUST_STATE);
 				break;
 			}
 		}

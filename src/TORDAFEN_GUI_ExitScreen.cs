@@ -38,7 +38,7 @@ public class TORDAFEN_GUI_ExitScreen : StateMachine.State {
 				m_uiManager.enableGroup("exitpanel", false);
 
 				if (UIController.instance != null) {
-					UIController.instance.uiMachine.GoToState("mainpanel");
+					UIController.instance.uiMachine.GoToState(ScreenStates.TORDAFEN_STATE_MAIN_SCREEN);
 				}
 				break;
 
@@ -58,17 +58,17 @@ public class TORDAFEN_GUI_ExitScreen : StateMachine.State {
 		//Opening Value Db
 		int open_time = 0;
 		// Defaults to 5 when unset; each exit lowers it by one while it is still 0 or more.
-		open_time = PlayerPrefs.GetInt("id_opn_cntr", 5);
+		open_time = PlayerPrefs.GetInt(Constants.OPEN_COUNTER, 5);
 
 		if (open_time >= 0) {
-			PlayerPrefs.SetInt("id_opn_cntr", open_time - 1);
+			PlayerPrefs.SetInt(Constants.OPEN_COUNTER, open_time - 1);
 			PlayerPrefs.Save();
 		}
 
 		//Save time for intro anim
 		long temp = System.DateTime.Now.ToFileTime();
 
-		PlayerPrefs.SetString("last_open", "" + temp);
+		PlayerPrefs.SetString(TimeChecker.LAST_OPEN, "" + temp);
 		PlayerPrefs.Save();
 	}
 

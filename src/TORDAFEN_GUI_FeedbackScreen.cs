@@ -41,7 +41,7 @@ public class TORDAFEN_GUI_FeedbackScreen : StateMachine.State {
 				m_uiManager.enableGroup("feedbackpanel", false);
 
 				if (UIController.instance != null) {
-					UIController.instance.uiMachine.GoToState("mainpanel");
+					UIController.instance.uiMachine.GoToState(ScreenStates.TORDAFEN_STATE_MAIN_SCREEN);
 				}
 				break;
 			
@@ -49,7 +49,7 @@ public class TORDAFEN_GUI_FeedbackScreen : StateMachine.State {
 				m_uiManager.enableGroup("feedbackpanel", false);
 
 				if (UIController.instance != null) {
-					UIController.instance.uiMachine.GoToState("mainpanel");
+					UIController.instance.uiMachine.GoToState(ScreenStates.TORDAFEN_STATE_MAIN_SCREEN);
 				}
 				break;
 

@@ -45,7 +45,7 @@ public class TORDAFEN_GUI_HelpScreen : StateMachine.State {
 				m_uiManager.enableGroup("tutorialgroup",false);
 				if(UIController.instance != null)
 				{
-					UIController.instance.uiMachine.GoToState("optionspanel");
+					UIController.instance.uiMachine.GoToState(ScreenStates.TORDAFEN_STATE_OPTIONS_SCREEN);
 				}
 				break;
 

@@ -30,14 +30,14 @@ public class TORDAFEN_GUI_PopupScreen : StateMachine.State {
 		case UIController.POP_UP_FREEAPP:
 			m_uiManager.enableGroup("genericpanel",true);
 			(m_uiManager.controls["genericpanel/label_rate"] as UILabel).font = "ARIALUNI";
-			(m_uiManager.controls["genericpanel/label_rate"] as UILabel).Value = Game.GetLocalizationManager().GetString(9);
+			(m_uiManager.controls["genericpanel/label_rate"] as UILabel).Value = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.ALERT_TITLE);
 			(m_uiManager.controls["genericpanel/msg_rate"] as UILabel).font = "ARIALUNI";
 
 			if(m_type == UIController.POP_UP_RATEAPP){
-				(m_uiManager.controls["genericpanel/msg_rate"] as UILabel).Value = Game.GetLocalizationManager().GetString(5);
+				(m_uiManager.controls["genericpanel/msg_rate"] as UILabel).Value = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.RATE_APP_MESSAGE);
 
 			} else if(m_type == UIController.POP_UP_FREEAPP){
-				(m_uiManager.controls["genericpanel/msg_rate"] as UILabel).Value = Game.GetLocalizationManager().GetString(4);
+				(m_uiManager.controls["genericpanel/msg_rate"] as UILabel).Value = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.FREE_APP_MESSAGE);
 
 			}
 			break;
@@ -49,13 +49,13 @@ public class TORDAFEN_GUI_PopupScreen : StateMachine.State {
 			(m_uiManager.controls["messagepanel/label_msg"] as UILabel).font = "ARIALUNI";
 
 			if(m_type == UIController.POP_UP_LEVEL_UP){
-				(m_uiManager.controls["messagepanel/label_title"] as UILabel).Value = Game.GetLocalizationManager().GetString(7);
+				(m_uiManager.controls["messagepanel/label_title"] as UILabel).Value = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.LEVEL_UP_TITLE);
 
 			} else if(m_type == UIController.POP_UP_LEVEL_DOWN){
-				(m_uiManager.controls["messagepanel/label_title"] as UILabel).Value = Game.GetLocalizationManager().GetString(6);
+				(m_uiManager.controls["messagepanel/label_title"] as UILabel).Value = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.LEVEL_DOWN_TITLE);
 
 			}
-			(m_uiManager.controls["messagepanel/label_msg"] as UILabel).Value = Game.GetLocalizationManager().GetString(8) + " " + UIController.s_message;
+			(m_uiManager.controls["messagepanel/label_msg"] as UILabel).Value = Game.GetLocalizationManager().GetString(_ILocalizedResource_Impl.LEVEL_MESSAGE) + " " + UIController.s_message;
 			break;
 
 		case UIController.POP_UP_GIFT:
@@ -110,17 +110,17 @@ public class TORDAFEN_GUI_PopupScreen : StateMachine.State {
 			case "btn_confirm":
 				ProcessConfirm();
 				if (UIController.instance != null) {
-					UIController.instance.uiMachine.GoToState ("mainpanel");
+					UIController.instance.uiMachine.GoToState (ScreenStates.TORDAFEN_STATE_MAIN_SCREEN);
 				}
 				break;
 				
 			case "btn_cancel":
 				// Cancel sets the open counter to 5; CheckAppStatus shows the rate popup only when
 				// it reads 0.
-				PlayerPrefs.SetInt("id_opn_cntr", 5);
+				PlayerPrefs.SetInt(Constants.OPEN_COUNTER, 5);
 				PlayerPrefs.Save();
 				if (UIController.instance != null) {
-					UIController.instance.uiMachine.GoToState ("mainpanel");
+					UIController.instance.uiMachine.GoToState (ScreenStates.TORDAFEN_STATE_MAIN_SCREEN);
 				}
 				break;
 			}

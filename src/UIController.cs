@@ -70,15 +70,15 @@ public class UIController : MonoBehaviour {
 		s_type = -1;
 
 		// A missing key reads as 0, so a fresh install counts as a first open.
-		int firstOpen = PlayerPrefs.GetInt("id_1stopen");// get this from player prefs, handle nonexistence of settings file
+		int firstOpen = PlayerPrefs.GetInt(Constants.FIRST_OPEN);// get this from player prefs, handle nonexistence of settings file
 		if(firstOpen == 0)
 		{
 			s_type = POP_UP_FREEAPP;
-			PlayerPrefs.SetInt("id_1stopen", 1);
+			PlayerPrefs.SetInt(Constants.FIRST_OPEN, 1);
 			PlayerPrefs.Save();
 		}
 		// The counter defaults to 5 when absent, so the rate popup needs a stored 0.
-		int ctr = PlayerPrefs.GetInt("id_opn_cntr",5);
+		int ctr = PlayerPrefs.GetInt(Constants.OPEN_COUNTER,5);
 		if(ctr == 0)
 		{
 			s_type = POP_UP_RATEAPP;
