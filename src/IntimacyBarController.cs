@@ -40,12 +40,12 @@ public class IntimacyBarController : MonoBehaviour
 			{
 				minLevelPts = (int) Mathf.Pow ((level-1)*75, 1.1f);
 			}
-			float denominator = 0f;
-			denominator = (p_value - minLevelPts)/(Mathf.Pow(level*75, 1.1f)-minLevelPts);
+			// The share of the current level's points already earned.
+			float progress = (p_value - minLevelPts)/(Mathf.Pow(level*75, 1.1f)-minLevelPts);
 			// A 0/0 result gives NaN and leaves percent at 0.
-			if(!float.IsNaN(denominator))
+			if(!float.IsNaN(progress))
 			{
-				percent = m_limit * denominator;
+				percent = m_limit * progress;
 			}
 		}
 

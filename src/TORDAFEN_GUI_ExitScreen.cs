@@ -56,19 +56,16 @@ public class TORDAFEN_GUI_ExitScreen : StateMachine.State {
 	//Save idle time for back to neutral state
 	public static void SaveSession () {
 		//Opening Value Db
-		int open_time = 0;
 		// Defaults to 5 when unset; each exit lowers it by one while it is still 0 or more.
-		open_time = PlayerPrefs.GetInt(Constants.OPEN_COUNTER, 5);
+		int openCounter = PlayerPrefs.GetInt(Constants.OPEN_COUNTER, 5);
 
-		if (open_time >= 0) {
-			PlayerPrefs.SetInt(Constants.OPEN_COUNTER, open_time - 1);
+		if (openCounter >= 0) {
+			PlayerPrefs.SetInt(Constants.OPEN_COUNTER, openCounter - 1);
 			PlayerPrefs.Save();
 		}
 
 		//Save time for intro anim
-		long temp = System.DateTime.Now.ToFileTime();
-
-		PlayerPrefs.SetString(TimeChecker.LAST_OPEN, "" + temp);
+		PlayerPrefs.SetString(TimeChecker.LAST_OPEN, "" + System.DateTime.Now.ToFileTime());
 		PlayerPrefs.Save();
 	}
 

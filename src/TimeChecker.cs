@@ -13,10 +13,10 @@ public class TimeChecker : MonoBehaviour
         string timeStr = PlayerPrefs.GetString(LAST_OPEN, "0");
         // GirlBase.S_INSTANCE must be set before this Start runs.
         GirlBase gf = GirlBase.S_INSTANCE;
-	    long temp = Int64.Parse(timeStr);
-	    if(temp > 1)
+	    long fileTime = Int64.Parse(timeStr);
+	    if(fileTime > 1)
 	    {
-	        DateTime savedTime = DateTime.FromFileTime(temp);
+	        DateTime savedTime = DateTime.FromFileTime(fileTime);
 	        int result = savedTime.CompareTo(DateTime.Now);
 
             /*
