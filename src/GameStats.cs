@@ -137,12 +137,12 @@ public class GameStats
     public int GetCurrentLevel()
     {
         float a = 0.9090909f;                       // Constant value determined by developers. (Constant part of formula)
-        float P = m_intimacyPts;             // Convert intimacyPts from int to float
+        float P = m_intimacyPts;                    // Convert intimacyPts from int to float
         // L = P^(10/11) / 75, rounded up. That gives about level 1 for 1 to 115 points, level 2
         // from 116, level 3 from 248, level 4 from 387 and level 5 from 531. 0 points gives level
         // 0.
         float L = Mathf.Pow(P, a) / 75.0f;          // Formula to calculate level. 
-        int levelNum = Mathf.CeilToInt(L);     // return an integer that represents a level. Rounding up the reading (0.1 will become 1, 1.2 will become 2)
+        int levelNum = Mathf.CeilToInt(L);          // return an integer that represents a level. Rounding up the reading (0.1 will become 1, 1.2 will become 2)
 
         return levelNum;
     }
